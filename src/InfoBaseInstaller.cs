@@ -46,8 +46,7 @@ namespace ReplaceInfoBase
 						sExtensionList = "JPG GIF BMP";
 						if (Array.IndexOf(sExtensionList.Split(' '), sExtension.TrimStart('.').ToUpper()) != -1)
 						{
-							// The graphics subfolder is never created here; if it is absent the
-							// copy throws and remaining files are skipped.
+							Directory.CreateDirectory(sTargetDir + "graphics");
 							sTargetFile = sTargetDir + @"graphics\" + fiFile.Name;
 	
 							File.Copy(fiFile.FullName, sTargetFile, true);
@@ -66,10 +65,8 @@ namespace ReplaceInfoBase
 				String sTargetDir	= Context.Parameters["TargetDir"];
 
 				DirectoryInfo diTarget = new DirectoryInfo(sTargetDir);
-				FileInfo[] fiTarget = diTarget.GetFiles("*.*");
+				FileInfo[] fiTarget = diTarget.GetFiles("*.*", SearchOption.AllDirectories);
 
-				// Only files directly in TargetDir are deleted; subfolders and their pictures
-				// stay.
 				foreach (FileInfo fiFile in fiTarget)
 				{
 					File.Delete(fiFile.FullName);
