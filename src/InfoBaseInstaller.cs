@@ -14,7 +14,7 @@ namespace ReplaceInfoBase
 		{
 		}
 		/// <summary>
-		/// Every exception is swallowed, so a missing parameter or failed copy leaves the install
+		/// Any exception is thrown again as an InstallException, so only a whole copy leaves the install
 		/// reported as successful.
 		/// </summary>
 		public override void Install (IDictionary stateSaver)
@@ -54,7 +54,10 @@ namespace ReplaceInfoBase
 					}
 				}
 			}
-			catch{}
+			catch (Exception exError)
+			{
+				throw new InstallException(exError.Message, exError);
+			}
 		}	
 		public override void Uninstall ( IDictionary savedState)
 		{
@@ -73,7 +76,10 @@ namespace ReplaceInfoBase
 	
 				}
 			}
-			catch{}
+			catch (Exception exError)
+			{
+				throw new InstallException(exError.Message, exError);
+			}
 		}	
 	}	
 }
